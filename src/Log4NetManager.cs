@@ -31,7 +31,7 @@ namespace SopCastRecorder
       };
       // The layout has to be activated before the appender, or the appender starts without a
       // usable layout.
-      a1.Layout.ActivateOptions();
+      ((PatternLayout)a1.Layout).ActivateOptions();
       a1.ActivateOptions();
       BasicConfigurator.Configure(a1);
     }

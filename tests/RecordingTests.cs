@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Linq;
+using SopCastRecorder;
+using Xunit;
+using static StreamRecorder.Tests.TestWindow;
+
+namespace StreamRecorder.Tests
+{
+    /// <summary>
+    /// The scheduled recording, run against the stand-ins for the player and for user32 (stubs/).
+    /// </summary>
+    public class RecordingTests
+    {
+        static string UsePlayer(string channel, int startIn, int endIn)
+        {
+            string dir = UseOptionFile();
+            OptionFile.Option1.SopCastPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "player-stub");
+            OptionFile.Option1.Wait = 0;
+            DateTime now = DateTime.Now;
+            OptionFile.Option1.ScheduleInfoes.Add(new ScheduleInfo
+            {
+                Path = dir + "\\",
+                Channel = channel,
+                StartTime = now.AddSeconds(startIn),
+                EndTime = now.AddSeconds(endIn)
+            });
+            return dir;
+        }
+
+        [Fact]
+        public void AScheduleRecordsItsChannelIntoItsPathAndClosesThePlayerAfterItsEnd()
+        {
+            string dir = UsePlayer("BS 朝日", 0, 4);
+            IntPtr[] befores = Win32Api.GetHandles();
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                Find<System.Windows.Forms.Button>(form, "btnStart").PerformClick();
+
+                Assert.True(WaitFor(() => SopCast.GetNewProcess(befores).Length > 0, 20));
+                Assert.True(WaitFor(() => SopCast.GetNewProcess(befores).Length == 0, 30));
+            }
+            string file = Directory.GetFiles(dir, "*.asf").Single();
+            Assert.Contains("sop://broker.sinohao.com:3920/583 \n", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void TheStopButtonAndClosingTheWindowStopTheScheduler()
+        {
+            UsePlayer("BS 朝日", 2, 3);
+            IntPtr[] befores = Win32Api.GetHandles();
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                Find<System.Windows.Forms.Button>(form, "btnStart").PerformClick();
+                Find<System.Windows.Forms.Button>(form, "btnStop").PerformClick();
+                Find<System.Windows.Forms.Button>(form, "btnStart").PerformClick();
+                form.Close();
+            }
+            Assert.False(WaitFor(() => SopCast.GetNewProcess(befores).Length > 0, 5));
+        }
+
+        [Fact]
+        public void AChannelNotInTheListIsLoggedAndShownAsAnErrorStatus()
+        {
+            string dir = UsePlayer("No such channel", 0, 2);
+            Log4NetManager.LogFilePaths[0] = Path.Combine(dir, "error.log");
+            Log4NetManager.Init();
+            IntPtr[] befores = Win32Api.GetHandles();
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                Find<System.Windows.Forms.Button>(form, "btnStart").PerformClick();
+
+                Assert.True(WaitFor(() => Find<System.Windows.Forms.Label>(form, "lblStatus").Text.Contains("error.log"), 20));
+                log4net.LogManager.Shutdown();
+                Assert.Contains("NullReferenceException", File.ReadAllText(Log4NetManager.LogFilePaths[0]));
+                // The player is left open on this error; closed here.
+                SopCastBody.GetInstance(SopCast.GetNewProcess(befores)).Close();
+            }
+        }
+    }
+}
