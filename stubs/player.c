@@ -82,6 +82,8 @@ int main(void)
                 if (dialog) stub_destroy(dialog);
                 stub_destroy(player);
                 stub_destroy(body);
+                while (stub_take_message(&h, &msg, &wParam)) {
+                }
                 return 0;
             }
         }
