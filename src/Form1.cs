@@ -68,15 +68,20 @@ namespace SopCastRecorder
             }
             foreach (ScheduleInfo ScheduleInfo1 in OptionFile.Option1.ScheduleInfoes)
             {
-                this.pnlSchedules.Controls.Add(new ScheduleInfoControl(ScheduleInfo1));
+                this.AddRow(ScheduleInfo1);
             }
+        }
+
+        private void AddRow(ScheduleInfo ScheduleInfo1)
+        {
+            this.pnlSchedules.Controls.Add(new ScheduleInfoControl(ScheduleInfo1));
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
             ScheduleInfo ScheduleInfo1 = new ScheduleInfo();
             OptionFile.Option1.ScheduleInfoes.Add(ScheduleInfo1);
-            this.pnlSchedules.Controls.Add(new ScheduleInfoControl(ScheduleInfo1));
+            this.AddRow(ScheduleInfo1);
         }
 
         private void btnStart_Click(object sender, EventArgs e)

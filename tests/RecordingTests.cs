@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using SopCastRecorder;
 using Xunit;
 using static StreamRecorder.Tests.TestWindow;
@@ -36,7 +37,7 @@ namespace StreamRecorder.Tests
             using (Form1 form = new Form1())
             {
                 form.Show();
-                Find<System.Windows.Forms.Button>(form, "btnStart").PerformClick();
+                Find<Button>(form, "btnStart").PerformClick();
 
                 Assert.True(WaitFor(() => SopCast.GetNewProcess(befores).Length > 0, 20));
                 Assert.True(WaitFor(() => SopCast.GetNewProcess(befores).Length == 0, 30));
@@ -53,9 +54,9 @@ namespace StreamRecorder.Tests
             using (Form1 form = new Form1())
             {
                 form.Show();
-                Find<System.Windows.Forms.Button>(form, "btnStart").PerformClick();
-                Find<System.Windows.Forms.Button>(form, "btnStop").PerformClick();
-                Find<System.Windows.Forms.Button>(form, "btnStart").PerformClick();
+                Find<Button>(form, "btnStart").PerformClick();
+                Find<Button>(form, "btnStop").PerformClick();
+                Find<Button>(form, "btnStart").PerformClick();
                 form.Close();
             }
             Assert.False(WaitFor(() => SopCast.GetNewProcess(befores).Length > 0, 5));
@@ -71,9 +72,9 @@ namespace StreamRecorder.Tests
             using (Form1 form = new Form1())
             {
                 form.Show();
-                Find<System.Windows.Forms.Button>(form, "btnStart").PerformClick();
+                Find<Button>(form, "btnStart").PerformClick();
 
-                Assert.True(WaitFor(() => Find<System.Windows.Forms.Label>(form, "lblStatus").Text.Contains("error.log"), 20));
+                Assert.True(WaitFor(() => Find<Label>(form, "lblStatus").Text.Contains("error.log"), 20));
                 log4net.LogManager.Shutdown();
                 Assert.Contains("NullReferenceException", File.ReadAllText(Log4NetManager.LogFilePaths[0]));
                 // The player is left open on this error; closed here.
