@@ -27,6 +27,7 @@ namespace SopCastRecorder
         AppendToFile = true,
         RollingStyle = RollingFileAppender.RollingMode.Composite,
         MaximumFileSize = "1MB",
+        MaxSizeRollBackups = 1,
         Encoding = System.Text.Encoding.Unicode
       };
       // The layout has to be activated before the appender, or the appender starts without a

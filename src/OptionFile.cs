@@ -4,16 +4,19 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Xml;
 using System.Text;
+using System.Reflection;
+using log4net;
 
 namespace SopCastRecorder
 {
   public class OptionFile
   {
+    private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
     public static string FileName = Application.StartupPath + "\\Option.config";
     private static Option _Option1;
     /// <summary>
-    /// Loads lazily on first access. Read always assigns an instance, so the getter does not return
-    /// null.
+    /// Loads lazily on first access. Read assigns an instance or throws, so the getter does not
+    /// return null.
     /// </summary>
     public static Option Option1
     {
@@ -47,9 +50,12 @@ namespace SopCastRecorder
           Option1 = new Option();
         }
       }
-      catch
+      catch (Exception e)
       {
-        Option1 = new Option();
+        // Thrown on, so that the program does not go on with the defaults and write them over the
+        // file.
+        logger.Error(MethodBase.GetCurrentMethod().Name, e);
+        throw;
       }
     }
     public static void Write()

@@ -47,15 +47,16 @@ int main(void)
     sleep(1);
     stub_destroy(login);
 
-    /* The body stays hidden until the player window docked to it is there too. */
     intptr_t body = stub_create(0, "Frame", "SopCast - Ready", 0, at(100, 100, 500, 400));
     intptr_t address = stub_create(body, "Edit", "", 1, at(110, 110, 420, 130));
     intptr_t go = stub_create(body, "Button", "Go", 1, at(430, 110, 490, 130));
+    stub_show(body);
+    /* The player window docked to the body comes a moment after it. */
+    usleep(300000);
     intptr_t player = stub_create(0, "Frame", "Player", 1, at(500, 150, 800, 390));
     stub_create(player, "Button", "Play", 1, at(510, 360, 560, 380));
     stub_create(player, "Button", "Pause", 1, at(570, 360, 620, 380));
     intptr_t record = stub_create(player, "Button", "Record", 1, at(630, 360, 680, 380));
-    stub_show(body);
 
     for (;;) {
         while (stub_take_message(&h, &msg, &wParam)) {

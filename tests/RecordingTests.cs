@@ -18,6 +18,8 @@ namespace StreamRecorder.Tests
             string dir = UseOptionFile();
             OptionFile.Option1.SopCastPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "player-stub");
             OptionFile.Option1.Wait = 0;
+            SopCast.TimeoutSeconds = 10;
+            SopCastPlayer.RecordButtonIndex = Option.DefaultSopCastPlayerRecordButtonIndex;
             DateTime now = DateTime.Now;
             OptionFile.Option1.ScheduleInfoes.Add(new ScheduleInfo
             {
@@ -63,22 +65,27 @@ namespace StreamRecorder.Tests
         }
 
         [Fact]
-        public void AChannelNotInTheListIsLoggedAndShownAsAnErrorStatus()
+        public void AChannelNotInTheListOrARecordButtonThatOpensNoSaveDialogIsLoggedAndShownAsAnErrorStatus()
         {
-            string dir = UsePlayer("No such channel", 0, 2);
-            Log4NetManager.LogFilePaths[0] = Path.Combine(dir, "error.log");
-            Log4NetManager.Init();
-            IntPtr[] befores = Win32Api.GetHandles();
-            using (Form1 form = new Form1())
+            var cases = new[] { Tuple.Create("No such channel", 2, "NullReferenceException"), Tuple.Create("BS 朝日", 0, "TimeoutException") };
+            foreach (var error in cases)
             {
-                form.Show();
-                Find<Button>(form, "btnStart").PerformClick();
+                string dir = UsePlayer(error.Item1, 0, 2);
+                SopCastPlayer.RecordButtonIndex = error.Item2;
+                Log4NetManager.LogFilePaths[0] = Path.Combine(dir, "error.log");
+                Log4NetManager.Init();
+                IntPtr[] befores = Win32Api.GetHandles();
+                using (Form1 form = new Form1())
+                {
+                    form.Show();
+                    Find<Button>(form, "btnStart").PerformClick();
 
-                Assert.True(WaitFor(() => Find<Label>(form, "lblStatus").Text.Contains("error.log"), 20));
-                log4net.LogManager.Shutdown();
-                Assert.Contains("NullReferenceException", File.ReadAllText(Log4NetManager.LogFilePaths[0]));
-                // The player is left open on this error; closed here.
-                SopCastBody.GetInstance(SopCast.GetNewProcess(befores)).Close();
+                    Assert.True(WaitFor(() => Find<Label>(form, "lblStatus").Text.Contains("error.log"), 30));
+                    log4net.LogManager.Shutdown();
+                    Assert.Contains(error.Item3, File.ReadAllText(Log4NetManager.LogFilePaths[0]));
+                    // The player is left open on these errors; closed here.
+                    SopCastBody.GetInstance(SopCast.GetNewProcess(befores)).Close();
+                }
             }
         }
     }

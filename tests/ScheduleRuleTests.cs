@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using SopCastRecorder;
 using Xunit;
@@ -64,15 +65,20 @@ namespace StreamRecorder.Tests
         }
 
         [Fact]
-        public void AMissingOrBrokenOptionFileGivesTheDefaults()
+        public void AMissingOptionFileGivesTheDefaultsAndABrokenOneStopsTheStartAndIsKept()
         {
-            foreach (string content in new[] { null, "<Option><Wait>oops" })
-            {
-                UseOptionFile(content);
-                Assert.Equal(Option.DefaultWait, OptionFile.Option1.Wait);
-                Assert.Equal(Option.DefaultSopCastPath, OptionFile.Option1.SopCastPath);
-                Assert.Empty(OptionFile.Option1.ScheduleInfoes);
-            }
+            UseOptionFile();
+            Assert.Equal(Option.DefaultWait, OptionFile.Option1.Wait);
+            Assert.Equal(Option.DefaultSopCastPath, OptionFile.Option1.SopCastPath);
+            Assert.Empty(OptionFile.Option1.ScheduleInfoes);
+
+            string dir = UseOptionFile("<Option><Wait>oops");
+            Log4NetManager.LogFilePaths[0] = Path.Combine(dir, "error.log");
+            Log4NetManager.Init();
+            Assert.Throws<InvalidOperationException>(() => new Form1());
+            log4net.LogManager.Shutdown();
+            Assert.Equal("<Option><Wait>oops", File.ReadAllText(OptionFile.FileName));
+            Assert.Contains("XmlException", File.ReadAllText(Log4NetManager.LogFilePaths[0]));
         }
     }
 }
