@@ -18,7 +18,7 @@ namespace SopCastRecorder
       set
       {
         _ScheduleInfo1 = value;
-        SetStatusToFinished();
+        RefreshStatus();
       }
     }
     private DateTime _StartTime;
@@ -137,13 +137,13 @@ namespace SopCastRecorder
           // The times are computed again after stopping, so a weekly schedule moves on to its next
           // occurrence before its status goes back to Yet.
           RefreshTime();
-          SetStatusToFinished();
+          RefreshStatus();
           return true;
         }
       }
       return false;
     }
-    private void SetStatusToFinished()
+    private void RefreshStatus()
     {
       if (IsWeekly() == false
         && (EndTime < DateTime.Now))

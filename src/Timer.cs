@@ -33,7 +33,7 @@ namespace SopCastRecorder
     {
       try
       {
-        NewThreadStart2();
+        PollSchedules();
       }
       catch (ThreadAbortException) { }
       catch (Exception e)
@@ -42,7 +42,7 @@ namespace SopCastRecorder
         Form1.SetErrorStatus();
       }
     }
-    private void NewThreadStart2()
+    private void PollSchedules()
     {
       // The list is taken once when the thread starts, so schedules added or edited later are only
       // seen after a restart.

@@ -50,7 +50,7 @@ namespace SopCastRecorder
       b1.Append(str);
       SendMessage(hWnd, WM_SETTEXT, 0, b1);
     }
-    public static void SetText2(IntPtr hWnd, string str)
+    public static void TypeText(IntPtr hWnd, string str)
     {
       // Sends each character as typed input, for controls that do not respond to WM_SETTEXT.
       foreach (char c1 in str)

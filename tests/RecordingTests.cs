@@ -41,8 +41,8 @@ namespace StreamRecorder.Tests
                 form.Show();
                 Find<Button>(form, "btnStart").PerformClick();
 
-                Assert.True(WaitFor(() => SopCast.GetNewProcess(befores).Length > 0, 20));
-                Assert.True(WaitFor(() => SopCast.GetNewProcess(befores).Length == 0, 30));
+                Assert.True(WaitFor(() => SopCast.GetNewHandles(befores).Length > 0, 20));
+                Assert.True(WaitFor(() => SopCast.GetNewHandles(befores).Length == 0, 30));
             }
             string file = Directory.GetFiles(dir, "*.asf").Single();
             Assert.Contains("sop://broker.sinohao.com:3920/583 \n", File.ReadAllText(file));
@@ -61,7 +61,7 @@ namespace StreamRecorder.Tests
                 Find<Button>(form, "btnStart").PerformClick();
                 form.Close();
             }
-            Assert.False(WaitFor(() => SopCast.GetNewProcess(befores).Length > 0, 5));
+            Assert.False(WaitFor(() => SopCast.GetNewHandles(befores).Length > 0, 5));
         }
 
         [Fact]
@@ -84,7 +84,7 @@ namespace StreamRecorder.Tests
                     log4net.LogManager.Shutdown();
                     Assert.Contains(error.Item3, File.ReadAllText(Log4NetManager.LogFilePaths[0]));
                     // The player is left open on these errors; closed here.
-                    SopCastBody.GetInstance(SopCast.GetNewProcess(befores)).Close();
+                    SopCastBody.GetInstance(SopCast.GetNewHandles(befores)).Close();
                 }
             }
         }
