@@ -82,8 +82,7 @@ namespace SopCastRecorder
     /// </summary>
     public static void Validation(Action<bool> callback)
     {
-      bool f1 = File.Exists(OptionFile.Option1.SopCastPath);
-      callback(f1);
+      callback(File.Exists(OptionFile.Option1.SopCastPath));
     }
   }
 }

@@ -24,7 +24,7 @@ namespace SopCastRecorder
     public ScheduleInfo()
     {
       this.Enable = true;
-      DateTime now = System.DateTime.Now;
+      DateTime now = DateTime.Now;
       this.Date = now;
       this.StartTime = now;
       this.EndTime = now;
@@ -36,7 +36,7 @@ namespace SopCastRecorder
     public string GetInputPath()
     {
       string dir;
-      if (System.String.IsNullOrEmpty(Path))
+      if (String.IsNullOrEmpty(Path))
       {
         dir = Application.StartupPath + "\\";
       }
@@ -44,7 +44,7 @@ namespace SopCastRecorder
       {
         dir = Path;
       }
-      return dir + System.DateTime.Now.ToString(OptionFile.Option1.FileNameFormat) + OptionFile.Option1.Extention;
+      return dir + DateTime.Now.ToString(OptionFile.Option1.FileNameFormat) + OptionFile.Option1.Extention;
     }
   }
 }

@@ -67,7 +67,7 @@ namespace StreamRecorder.Tests
         [Fact]
         public void AChannelNotInTheListOrARecordButtonThatOpensNoSaveDialogIsLoggedAndShownAsAnErrorStatus()
         {
-            var cases = new[] { Tuple.Create("No such channel", 2, "NullReferenceException"), Tuple.Create("BS 朝日", 0, "TimeoutException") };
+            var cases = new[] { Tuple.Create("No such channel", Option.DefaultSopCastPlayerRecordButtonIndex, "NullReferenceException"), Tuple.Create("BS 朝日", 0, "TimeoutException") };
             foreach (var error in cases)
             {
                 string dir = UsePlayer(error.Item1, 0, 2);

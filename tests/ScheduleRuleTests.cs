@@ -60,8 +60,8 @@ namespace StreamRecorder.Tests
             string name = path.Substring(Application.StartupPath.Length + 1);
 
             Assert.StartsWith(Application.StartupPath + "\\", path);
-            Assert.EndsWith(".asf", name);
-            DateTime.ParseExact(name.Replace(".asf", ""), "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
+            Assert.EndsWith(Option.DefaultExtention, name);
+            DateTime.ParseExact(name.Replace(Option.DefaultExtention, ""), Option.DefaultFileNameFormat, CultureInfo.InvariantCulture);
         }
 
         [Fact]
